@@ -1,0 +1,84 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class wrongWay : MonoBehaviour 
+{	
+	
+	private IEnumerator Wait()
+	{
+		// Wrong-way checks stay off for the first 8 seconds after Start.
+		yield return new WaitForSeconds(8f);
+		w8=true;
+	}
+	
+	 Transform curentWayPoint;
+	RaycastHit hit;
+	Transform tempCanvas;
+	bool w8;
+	List<string> dumytempname = new List<string>();
+
+	
+	void Start()
+	{
+		tempCanvas = GameObject.Find("UICamera").transform;	
+		StartCoroutine(Wait());
+	}
+	
+	void LateUpdate () 
+	
+	{ 
+		dumytempname = GetComponent<Waypointss>().tempname;
+		
+		if (w8){
+			
+			 curentWayPoint = transform.GetComponent<Waypointss>().temp;
+		
+			// Only layer 10 is tested (mask 1 << 10 = 1024), up to 100 units straight ahead.
+			if (Physics.Raycast (transform.position,transform.forward, out hit,100f, 1 << 10)){
+			
+				
+			if (dumytempname.Contains (hit.transform.name) ){
+				
+				Invoke("Wrong",5);
+			}
+				
+			else
+				
+				{
+				
+					CancelInvoke("Wrong");
+					 UnWrong();
+				}
+				
+			
+			}
+		
+			else {
+				
+		
+				// Seeing nothing ahead also schedules the warning.
+				Invoke("Wrong",5);
+				 
+          
+
+
+    }
+}
+
+
+}	
+	void Wrong(){
+		
+		// The warning is UICamera's third child, so reordering its children changes what appears.
+		tempCanvas.GetChild(2).gameObject.SetActive(true);
+		
+	}
+	void UnWrong(){
+		
+		tempCanvas.GetChild(2).gameObject.SetActive(false);
+		
+	}
+
+
+}
