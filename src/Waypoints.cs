@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Steers a rival toward the children of the next0 path in order, advancing on trigger contact and

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.UI;
 
 /// <summary>
 /// Lane-following rival: each waypoint holds one child per lane, and pathway picks which lane child
