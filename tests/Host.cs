@@ -10,6 +10,7 @@ public abstract class Host
 {
     protected Host()
     {
+        Application.LoadLevel("Empty");
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         AudioListener.pause = false;
