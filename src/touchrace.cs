@@ -653,17 +653,17 @@ public Transform head;
 				GameOverr.GetChild(1).GetChild(11).GetComponent<TextMesh>().text=(min+1).ToString()+":27";
 				GameOverr.GetChild(1).GetChild(14).GetComponent<TextMesh>().text=(min+1).ToString()+":27";
 			}else if(pos[3]=="Motorcycle1"||pos[3]=="Motorcycle2"||pos[3]=="Motorcycle3"||pos[3]=="Motorcycle4"){
-				GameOverr.GetChild(1).GetChild(11).GetComponent<TextMesh>().text=(min-2).ToString()+":41";
+				GameOverr.GetChild(1).GetChild(2).GetComponent<TextMesh>().text=(min-2).ToString()+":41";
 				GameOverr.GetChild(1).GetChild(5).GetComponent<TextMesh>().text=(min-1).ToString()+":06";
 				GameOverr.GetChild(1).GetChild(8).GetComponent<TextMesh>().text=(min-1).ToString()+":18";
-				GameOverr.GetChild(1).GetChild(2).GetComponent<TextMesh>().text=min.ToString()+":"+sec.ToString();
+				GameOverr.GetChild(1).GetChild(11).GetComponent<TextMesh>().text=min.ToString()+":"+sec.ToString();
 				GameOverr.GetChild(1).GetChild(14).GetComponent<TextMesh>().text=(min-1).ToString()+":18";
 			}else if(pos[4]=="Motorcycle1"||pos[4]=="Motorcycle2"||pos[4]=="Motorcycle3"||pos[4]=="Motorcycle4"){
-				GameOverr.GetChild(1).GetChild(11).GetComponent<TextMesh>().text=(min-2).ToString()+":41";
+				GameOverr.GetChild(1).GetChild(2).GetComponent<TextMesh>().text=(min-2).ToString()+":41";
 				GameOverr.GetChild(1).GetChild(5).GetComponent<TextMesh>().text=(min-1).ToString()+":06";
 				GameOverr.GetChild(1).GetChild(8).GetComponent<TextMesh>().text=(min-1).ToString()+":18";
-				GameOverr.GetChild(1).GetChild(2).GetComponent<TextMesh>().text=min.ToString()+":"+sec.ToString();
-				GameOverr.GetChild(1).GetChild(14).GetComponent<TextMesh>().text=(min-1).ToString()+":18";
+				GameOverr.GetChild(1).GetChild(14).GetComponent<TextMesh>().text=min.ToString()+":"+sec.ToString();
+				GameOverr.GetChild(1).GetChild(11).GetComponent<TextMesh>().text=(min-1).ToString()+":18";
 			}
 			GameOverr.GetChild(0).gameObject.SetActive(true);
 			GameOverr.GetChild(1).gameObject.SetActive(true);
