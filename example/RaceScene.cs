@@ -36,7 +36,7 @@ public static class RaceScene
 
     /// <summary>
     /// Loads the level and builds its race: a square track of four trigger waypoints on layer 10,
-    /// each with a lane child a rider, the player "Motorcycle1" and the rivals on the start
+    /// each with a lane child a rider side by side, the player "Motorcycle1" and the rivals on the start
     /// waypoint, the controls, the texts, the results panel and a timer.
     /// </summary>
     public static touchrace Build(string level, int rivals)
@@ -55,7 +55,7 @@ public static class RaceScene
             box.size = new Vector3(8, 4, 8);
             box.isTrigger = true;
             for (int lane = 0; lane <= rivals; lane++)
-                Node("Lane" + lane, point.transform, corners[w] + new Vector3(lane * 1.5f, 0, 0));
+                Node("Lane" + lane, point.transform, corners[w] + new Vector3((lane - rivals / 2f) * 1.5f, 0, 0));
         }
         race.temptrack = track;
 
