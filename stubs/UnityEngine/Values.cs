@@ -17,7 +17,6 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 right { get { return new Vector3(1, 0, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
         public Vector3 normalized { get { float m = magnitude; return m > 0 ? this / m : this; } }
@@ -30,7 +29,6 @@ namespace UnityEngine
         {
             return a + (b - a) * System.Math.Clamp(t, 0f, 1f);
         }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
         internal Num.Vector3 n { get { return new Num.Vector3(x, y, z); } }
         internal static Vector3 From(Num.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
     }
