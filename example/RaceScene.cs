@@ -35,16 +35,11 @@ public static class RaceScene
     }
 
     /// <summary>
-    /// Loads the level and builds its race: a square track of four trigger waypoints on layer 10,
-    /// each with a lane child a rider side by side, the player "Motorcycle1" and the rivals on the start
-    /// waypoint, the controls, the texts, the results panel and a timer.
+    /// A square track, 20 on a side, of four trigger waypoints on layer 10, each with its lane
+    /// children side by side.
     /// </summary>
-    public static touchrace Build(string level, int rivals)
+    public static Transform Track(int lanes)
     {
-        Application.LoadLevel(level);
-        GameObject gear = new GameObject("Gear");
-        touchrace race = gear.AddComponent<touchrace>();
-
         Transform track = Node("Track", null, new Vector3()).transform;
         Vector3[] corners = { new Vector3(0, 0, 0), new Vector3(0, 0, 20), new Vector3(20, 0, 20), new Vector3(20, 0, 0) };
         for (int w = 0; w < corners.Length; w++)
@@ -54,9 +49,24 @@ public static class RaceScene
             BoxCollider box = point.AddComponent<BoxCollider>();
             box.size = new Vector3(8, 4, 8);
             box.isTrigger = true;
-            for (int lane = 0; lane <= rivals; lane++)
-                Node("Lane" + lane, point.transform, corners[w] + new Vector3((lane - rivals / 2f) * 1.5f, 0, 0));
+            for (int lane = 0; lane < lanes; lane++)
+                Node("Lane" + lane, point.transform, corners[w] + new Vector3((lane - (lanes - 1) / 2f) * 1.5f, 0, 0));
         }
+        return track;
+    }
+
+    /// <summary>
+    /// Loads the level and builds its race: the track with a lane a rider, the player
+    /// "Motorcycle1" and the rivals on the start waypoint, the controls, the texts, the results
+    /// panel and a timer.
+    /// </summary>
+    public static touchrace Build(string level, int rivals)
+    {
+        Application.LoadLevel(level);
+        GameObject gear = new GameObject("Gear");
+        touchrace race = gear.AddComponent<touchrace>();
+
+        Transform track = Track(rivals + 1);
         race.temptrack = track;
 
         race.players = new GameObject[rivals + 1];

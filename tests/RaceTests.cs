@@ -215,17 +215,6 @@ public class RaceTests : Host
     static Waypoints Rival(Vector3 obstacle, string tag)
     {
         Application.LoadLevel("Level1");
-        GameObject path = new GameObject("Path");
-        Vector3[] corners = { new Vector3(0, 0, 0), new Vector3(0, 0, 20), new Vector3(20, 0, 20), new Vector3(20, 0, 0) };
-        foreach (Vector3 corner in corners)
-        {
-            GameObject point = new GameObject("P" + path.transform.childCount);
-            point.transform.position = corner;
-            point.transform.parent = path.transform;
-            BoxCollider box = point.AddComponent<BoxCollider>();
-            box.size = new Vector3(8, 4, 8);
-            box.isTrigger = true;
-        }
         GameObject thing = new GameObject("Thing");
         thing.tag = tag;
         thing.transform.position = obstacle;
@@ -234,7 +223,7 @@ public class RaceTests : Host
         rider.AddComponent<BoxCollider>();
         rider.AddComponent<Rigidbody>().mass = 2;
         Waypoints driver = rider.AddComponent<Waypoints>();
-        driver.next0 = path.transform;
+        driver.next0 = RaceScene.Track(1);
         driver.speed = 8;
         return driver;
     }
