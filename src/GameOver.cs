@@ -38,7 +38,7 @@ public class GameOver : MonoBehaviour {
 		// button.
 		if(PlayerPrefs.GetString("GameOver")=="LevelCompleted")
 		{
-            levelComplete.SetActive(false);
+            levelComplete.SetActive(true);
 			nextButton.SetActive(true);
 			restartButton.SetActive(true);
 			mainMenuButton.SetActive(true);
@@ -47,7 +47,7 @@ public class GameOver : MonoBehaviour {
 		if(PlayerPrefs.GetString("GameOver")=="TimesUp")
 		{
 
-			timeUp.SetActive(false);
+			timeUp.SetActive(true);
 			restartButton.SetActive(true);
 			mainMenuButton.SetActive(true);
 		}

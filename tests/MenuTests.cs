@@ -251,6 +251,8 @@ public class MenuTests : Host
         GameOver dialog = GameOverDialog(result);
         Assert.Equal(next, dialog.nextButton.activeSelf);
         Assert.Equal(crash, dialog.crash.activeSelf);
+        Assert.Equal(result == "LevelCompleted", dialog.levelComplete.activeSelf);
+        Assert.Equal(result == "TimesUp", dialog.timeUp.activeSelf);
         Assert.True(dialog.restartButton.activeSelf && dialog.mainMenuButton.activeSelf);
     }
 
