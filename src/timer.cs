@@ -12,14 +12,14 @@ public class timer : MonoBehaviour
       
 	void Start () 
 	{
-          // Deadline is fixed here, so changing totalTime afterwards has no effect.
+          // Deadline is set here; IncreaseTime sets it again from the new totalTime.
           goalTime = Time.time + totalTime;
 	}
 	void Update () 
 	{
     	//To print remaining time
 
-           guiTime = goalTime - Time.time;
+           guiTime = Mathf.Max(0, goalTime - Time.time);
     minutes = guiTime / 60;
    seconds = guiTime% 60;
       // E.g. 125.7 s left shows "2:5"; seconds are not zero-padded.
@@ -31,5 +31,6 @@ public class timer : MonoBehaviour
     public void IncreaseTime(){
 
         totalTime = 50;
+        goalTime = Time.time + totalTime;
     }
 }

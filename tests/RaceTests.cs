@@ -89,6 +89,9 @@ public class RaceTests : Host
         Engine.Run(10);
         Assert.Equal("1:55", clock.timetext.text);
         Assert.Equal("1:55sec", PlayerPrefs.GetString("time"));
+        clock.IncreaseTime();
+        Engine.Run(1);
+        Assert.Equal("0:49", clock.timetext.text);
     }
 
     static touchrace Racing()

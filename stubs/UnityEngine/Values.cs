@@ -102,5 +102,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Floor(float f) { return (float)System.Math.Floor(f); }
+        public static float Max(float a, float b) { return System.Math.Max(a, b); }
     }
 }
