@@ -310,6 +310,7 @@ public Transform head;
 	
 	IEnumerator waitttt(){
 		yield return new WaitForSeconds(1);
+		AudioListener.pause=false;
 				Application.LoadLevel("Vehicle Selection");	
 	}
 	IEnumerator waittt(){

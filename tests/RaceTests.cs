@@ -140,6 +140,8 @@ public class RaceTests : Host
         Engine.Run(0.2f);
         Assert.Null(GameObject.Find("Gear"));
         Assert.Equal(scene, Application.loadedLevelName);
+        // A restarted level's own Start unmutes the listener; the exit has to do it itself.
+        if (button == 2) Assert.False(AudioListener.pause);
     }
 
     [Fact]
