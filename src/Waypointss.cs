@@ -73,7 +73,7 @@ public class Waypointss : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
 	}
 	void OnTriggerExit(Collider col){
-		if (transform.tag != "car" || transform.tag != "bike"){
+		if (transform.tag != "car" && transform.tag != "bike"){
 		if (col.collider.tag=="indi"){
 		}
 		if (col.collider.tag=="sign"){
@@ -101,7 +101,7 @@ public class Waypointss : MonoBehaviour {
 
 	}
 	void move (bool move){
-		if (transform.tag != "car" || transform.tag != "bike"){
+		if (transform.tag != "car" && transform.tag != "bike"){
 	
 		if (move){
 			rotation = Quaternion.LookRotation(plusPos - transform.position);
