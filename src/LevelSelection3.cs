@@ -314,6 +314,8 @@ public class LevelSelection3 : MonoBehaviour
             RaceLeftText.gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
             RaceLeftText.gameObject.transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
             RaceLeftText.gameObject.transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
+            RaceLeftText.gameObject.transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = false;
+            RaceLeftText.gameObject.transform.GetChild(4).GetComponent<SpriteRenderer>().enabled = false;
             lockDialog.gameObject.SetActive(false);
             RaceLeftText.text = string.Empty;
 
