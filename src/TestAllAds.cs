@@ -5,9 +5,8 @@ public class TestAllAds : MonoBehaviour
 {
 	void Start ()
 	{
-		// Screen.sleepTimeout of -1 equals SleepTimeout.NeverSleep, so the display stays on while
-		// ads are tested.
-		Screen.sleepTimeout = -1;
+		// The display stays on while ads are tested.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Caching at start lets the Chartboost button show an interstitial without waiting for a
 		// fetch.
 		Chartboost.cacheInterstitial (CBLocation.Default);

@@ -211,8 +211,13 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1920, height = 1080;
-        /// <summary>-1 never sleeps; -2 is the system's setting.</summary>
-        public static int sleepTimeout = -2;
+        public static int sleepTimeout = SleepTimeout.SystemSetting;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public static class GUI
