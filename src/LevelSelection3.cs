@@ -196,7 +196,7 @@ public class LevelSelection3 : MonoBehaviour
                   if (levelNum==2)
                   {
                       
-                      if(PlayerPrefs.GetInt("TRWCount")<5)
+                      if(PlayerPrefs.GetInt("TRWCount")<level_1_races_count)
                     {
                         RaceLeftText.text ="Clear "+ (level_1_races_count - PlayerPrefs.GetInt("TRWCount")).ToString()+" more times to unlock this level ...";
                         // Hides every hint sprite before enabling the one for this level. Each
@@ -219,7 +219,7 @@ public class LevelSelection3 : MonoBehaviour
                   }
                   else if(levelNum==3)
                   {
-                        if (PlayerPrefs.GetInt("TRWCount2") < 8)
+                        if (PlayerPrefs.GetInt("TRWCount2") < level_2_races_count)
                     {
                         RaceLeftText.text = "Clear " + (level_2_races_count - PlayerPrefs.GetInt("TRWCount2")).ToString()+ " more times to unlock this level ...";
                         for (int k = 0; k < RaceLeftText.transform.childCount; k++)
@@ -237,7 +237,7 @@ public class LevelSelection3 : MonoBehaviour
                   }
                     else if(levelNum==4)
                   {
-                        if (PlayerPrefs.GetInt("TRWCount3") < 12)
+                        if (PlayerPrefs.GetInt("TRWCount3") < level_3_races_count)
                     {
                         RaceLeftText.text = "Clear " + (level_3_races_count - PlayerPrefs.GetInt("TRWCount3")).ToString() + " more times to unlock this level ...";
                         for (int k = 0; k < RaceLeftText.transform.childCount; k++)
@@ -256,7 +256,7 @@ public class LevelSelection3 : MonoBehaviour
 
                     else if (levelNum == 5)
                     {
-                        if (PlayerPrefs.GetInt("TRWCount4") < 15)
+                        if (PlayerPrefs.GetInt("TRWCount4") < level_4_races_count)
                         {
                             RaceLeftText.text = "Clear " + (level_4_races_count - PlayerPrefs.GetInt("TRWCount4")).ToString() + " more times to unlock this level ...";
                             for (int k = 0; k < RaceLeftText.transform.childCount; k++)
@@ -274,7 +274,7 @@ public class LevelSelection3 : MonoBehaviour
 
                     else if (levelNum == 6)
                     {
-                        if (PlayerPrefs.GetInt("TRWCount5") < 20)
+                        if (PlayerPrefs.GetInt("TRWCount5") < level_5_races_count)
                         {
                             RaceLeftText.text = "Clear " + (level_5_races_count - PlayerPrefs.GetInt("TRWCount5")).ToString() + " more times to unlock this level ...";
                             for (int k = 0; k < RaceLeftText.transform.childCount; k++)
