@@ -203,7 +203,7 @@ public class LevelSelection3 : MonoBehaviour
                         // child of RaceLeftText needs a SpriteRenderer.
                         for (int k = 0; k < RaceLeftText.transform.childCount; k++)
                         {
-                            (RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>()).enabled = false;
+                            RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>().enabled = false;
                         }
                         RaceLeftText.gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
                         RaceLeftText.gameObject.transform.GetChild(0).animation.Play();
@@ -224,7 +224,7 @@ public class LevelSelection3 : MonoBehaviour
                         RaceLeftText.text = "Clear " + (level_2_races_count - PlayerPrefs.GetInt("TRWCount2")).ToString()+ " more times to unlock this level ...";
                         for (int k = 0; k < RaceLeftText.transform.childCount; k++)
                         {
-                            (RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>()).enabled = false;
+                            RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>().enabled = false;
                         }
                         RaceLeftText.gameObject.transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
                         RaceLeftText.gameObject.transform.GetChild(1).animation.Play();
@@ -242,7 +242,7 @@ public class LevelSelection3 : MonoBehaviour
                         RaceLeftText.text = "Clear " + (level_3_races_count - PlayerPrefs.GetInt("TRWCount3")).ToString() + " more times to unlock this level ...";
                         for (int k = 0; k < RaceLeftText.transform.childCount; k++)
                         {
-                            (RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>()).enabled = false;
+                            RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>().enabled = false;
                         }
                         RaceLeftText.gameObject.transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = true;
                         RaceLeftText.gameObject.transform.GetChild(2).animation.Play();
@@ -261,7 +261,7 @@ public class LevelSelection3 : MonoBehaviour
                             RaceLeftText.text = "Clear " + (level_4_races_count - PlayerPrefs.GetInt("TRWCount4")).ToString() + " more times to unlock this level ...";
                             for (int k = 0; k < RaceLeftText.transform.childCount; k++)
                             {
-                                (RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>()).enabled = false;
+                                RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>().enabled = false;
                             }
                             RaceLeftText.gameObject.transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = true;
                             RaceLeftText.gameObject.transform.GetChild(3).animation.Play();
@@ -279,7 +279,7 @@ public class LevelSelection3 : MonoBehaviour
                             RaceLeftText.text = "Clear " + (level_5_races_count - PlayerPrefs.GetInt("TRWCount5")).ToString() + " more times to unlock this level ...";
                             for (int k = 0; k < RaceLeftText.transform.childCount; k++)
                             {
-                                (RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>()).enabled = false;
+                                RaceLeftText.gameObject.transform.GetChild(k).GetComponent<SpriteRenderer>().enabled = false;
                             }
                             RaceLeftText.gameObject.transform.GetChild(4).GetComponent<SpriteRenderer>().enabled = true;
                             RaceLeftText.gameObject.transform.GetChild(4).animation.Play();
