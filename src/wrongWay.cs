@@ -9,36 +9,36 @@ public class wrongWay : MonoBehaviour
 	{
 		// Wrong-way checks stay off for the first 8 seconds after Start.
 		yield return new WaitForSeconds(8f);
-		w8=true;
+		checking=true;
 	}
 	
-	 Transform curentWayPoint;
+	 Transform currentWayPoint;
 	RaycastHit hit;
-	Transform tempCanvas;
-	bool w8;
-	List<string> dumytempname = new List<string>();
+	Transform uiCamera;
+	bool checking;
+	List<string> passedWaypointNames = new List<string>();
 
 	
 	void Start()
 	{
-		tempCanvas = GameObject.Find("UICamera").transform;	
+		uiCamera = GameObject.Find("UICamera").transform;	
 		StartCoroutine(Wait());
 	}
 	
 	void LateUpdate () 
 	
 	{ 
-		dumytempname = GetComponent<Waypointss>().tempname;
+		passedWaypointNames = GetComponent<Waypointss>().tempname;
 		
-		if (w8){
+		if (checking){
 			
-			 curentWayPoint = transform.GetComponent<Waypointss>().temp;
+			 currentWayPoint = transform.GetComponent<Waypointss>().temp;
 		
 			// Only layer 10 is tested (mask 1 << 10 = 1024), up to 100 units straight ahead.
 			if (Physics.Raycast (transform.position,transform.forward, out hit,100f, 1 << 10)){
 			
 				
-			if (dumytempname.Contains (hit.transform.name) ){
+			if (passedWaypointNames.Contains (hit.transform.name) ){
 				
 				Invoke("Wrong",5);
 			}
@@ -71,12 +71,12 @@ public class wrongWay : MonoBehaviour
 	void Wrong(){
 		
 		// The warning is UICamera's third child, so reordering its children changes what appears.
-		tempCanvas.GetChild(2).gameObject.SetActive(true);
+		uiCamera.GetChild(2).gameObject.SetActive(true);
 		
 	}
 	void UnWrong(){
 		
-		tempCanvas.GetChild(2).gameObject.SetActive(false);
+		uiCamera.GetChild(2).gameObject.SetActive(false);
 		
 	}
 
