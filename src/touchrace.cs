@@ -237,13 +237,13 @@ public Transform head;
 					{
 						Time.timeScale=1;
 						pauseDialog.animation.Play();
-						StartCoroutine("waitt");
+						StartCoroutine("waitandresume");
 						pauseDialog.GetChild(0).GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 					}
 					if(hit.collider.transform==pauseDialog.GetChild(1))
 					{
 						Time.timeScale=1;
-						StartCoroutine("waittt");
+						StartCoroutine("waitandreload");
 						pauseDialog.animation.Play();
 					
 						pauseDialog.GetChild(1).GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
@@ -254,7 +254,7 @@ public Transform head;
 						
 						Time.timeScale=1;
 
-						StartCoroutine("waitttt");
+						StartCoroutine("waitandexit");
 						pauseDialog.GetChild(2).GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 					}
 
@@ -297,7 +297,7 @@ public Transform head;
 	/// The one-second delay gives the dialog animation time to play before the dialog and
 	/// background are hidden and the tempPause objects come back.
 	/// </summary>
-	IEnumerator waitt(){
+	IEnumerator waitandresume(){
 		yield return new WaitForSeconds(1);
 		AudioListener.pause=false;
 		pauseDialog.gameObject.SetActive(false);
@@ -308,12 +308,12 @@ public Transform head;
 		StopCoroutine("waitt_RE");
 	}
 	
-	IEnumerator waitttt(){
+	IEnumerator waitandexit(){
 		yield return new WaitForSeconds(1);
 		AudioListener.pause=false;
 				Application.LoadLevel("Vehicle Selection");	
 	}
-	IEnumerator waittt(){
+	IEnumerator waitandreload(){
 		yield return new WaitForSeconds(1);
 				Application.LoadLevel (Application.loadedLevel);
 	}
