@@ -89,7 +89,7 @@ public Transform head;
 	 /// Static, so it keeps its value across scene reloads in the same session. Each pause press
 	 /// switches between the AdColony and Unity Ads calls.
 	 /// </summary>
-	 static bool addFlag = true;
+	 static bool adColonyNext = true;
 	void Update(){
 
 
@@ -212,11 +212,11 @@ public Transform head;
 					
 					if(hit.collider.transform==pausebutton)
 					{
-						if(addFlag) {
-							addFlag = false;
+						if(adColonyNext) {
+							adColonyNext = false;
 							AdColony.ShowVideoAd(ADCAdManager.zoneID);
 						} else {
-							addFlag = true;
+							adColonyNext = true;
 							UnityAdsHelper.ShowAd();
 						}
 
