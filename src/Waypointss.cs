@@ -134,13 +134,11 @@ public class Waypointss : MonoBehaviour {
 			}
 		}
 		
-		float ldp=0;
 		float totalDis=gamecontroller.GetComponent<touchrace>().totalDistance;
 		// Before the lap count reaches 1, half the total distance is added, so those cars rank
 		// behind cars that have completed a lap.
 		if (lapcoverd==0 || lapcoverd==-1){
-			ldp=totalDis/2;
-			distanceTravel=distanceTravel+ldp;
+			distanceTravel=distanceTravel+totalDis/2;
 		}
 		
 		// On lap 2, finishers get fixed negatives in the order of pos, keeping them ahead of every
