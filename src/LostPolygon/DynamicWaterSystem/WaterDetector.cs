@@ -21,42 +21,27 @@ namespace LostPolygon.DynamicWaterSystem
         /// </summary>
         public float GetWaterLevel(Vector3 position)
         {
-            float result;
             if (_water != null)
             {
-                result = _water.GetWaterLevel(position);
+                return _water.GetWaterLevel(position);
             }
-            else
-            {
-                result = float.NegativeInfinity;
-            }
-            return result;
+            return float.NegativeInfinity;
         }
         public float GetWaterLevel(float x, float y, float z)
         {
-            float result;
             if (_water != null)
             {
-                result = _water.GetWaterLevel(x, y, z);
+                return _water.GetWaterLevel(x, y, z);
             }
-            else
-            {
-                result = float.NegativeInfinity;
-            }
-            return result;
+            return float.NegativeInfinity;
         }
         public float GetWaterLevel(float x, float z)
         {
-            float result;
             if (_water != null)
             {
-                result = _water.GetWaterLevel(x, z);
+                return _water.GetWaterLevel(x, z);
             }
-            else
-            {
-                result = float.NegativeInfinity;
-            }
-            return result;
+            return float.NegativeInfinity;
         }
         private void OnTriggerEnter(Collider otherCollider)
         {
