@@ -24,7 +24,7 @@ public class timer : MonoBehaviour
    seconds = guiTime% 60;
       // E.g. 125.7 s left shows "2:5"; seconds are not zero-padded.
       timetext.text = (Mathf.Floor (minutes)).ToString () + ":" + (Mathf.Floor (seconds)).ToString ();
-        PlayerPrefs.SetString("time",timetext.text.ToString() + "sec");
+        PlayerPrefs.SetString("time",timetext.text + "sec");
         
 
     }
