@@ -105,7 +105,7 @@ public class LevelSelection : MonoBehaviour {
     /// <summary>
     /// The one-second wait lets the loading screen play before "Level" plus levelNum loads.
     /// </summary>
-    System.Collections.IEnumerator waitandload()
+    IEnumerator waitandload()
     {
         yield return new WaitForSeconds(1);
         Application.LoadLevel("Level" + levelNum);
@@ -226,7 +226,7 @@ public class LevelSelection : MonoBehaviour {
 	}
 
 
-	System.Collections.IEnumerator waitandplay(){
+	IEnumerator waitandplay(){
 		yield return new WaitForSeconds(0.5f);
         Application.LoadLevel("Level" + levelNum);
 	}
@@ -236,7 +236,7 @@ public class LevelSelection : MonoBehaviour {
 	/// <summary>
 	/// Waits half a second, then returns to vehicle selection.
 	/// </summary>
-	System.Collections.IEnumerator waitandplay1(){
+	IEnumerator waitandplay1(){
 		yield return new WaitForSeconds(0.5f);
         Application.LoadLevel("Vehicle Selection");
 	}
